@@ -1,5 +1,5 @@
 // Unity engine stand-in: the base of every engine object. Instantiate clones a blank prefab
-// (name and tag) at the given place and lists the clone in Engine.spawned for the host.
+// given by its transform (name and tag) at the given place and lists the clone in Engine.spawned for the host.
 namespace UnityEngine {
 	public class Object {
 		public string name;
@@ -7,13 +7,13 @@ namespace UnityEngine {
 		public static implicit operator bool(Object o){ return !ReferenceEquals(o, null); }
 		
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation){
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = ((Component)original).gameObject;
 			GameObject clone = new GameObject(source.name + "(Clone)");
 			clone.tag = source.tag;
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			Engine.spawned.Add(clone);
-			return original is GameObject ? clone : clone.transform;
+			return clone.transform;
 		}
 	}
 }
