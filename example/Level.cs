@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -139,7 +140,7 @@ public class Level {
 			xwing.Afterburners.active, xwing.Reticle.active, xwing.ControlStick.active, spawned, sounds, Application.loadedLevelName, enemySlots);
 	}
 	
-	private static string Counted(System.Collections.Generic.IEnumerable<string> names){
+	private static string Counted(IEnumerable<string> names){
 		return string.Join(" ", names.GroupBy(n => n).Select(g => g.Key + " x" + g.Count()));
 	}
 }

@@ -1,5 +1,6 @@
-// Unity engine stand-in: the base of every engine object. Instantiate clones a blank prefab
-// given by its transform (name and tag) at the given place and lists the clone in Engine.spawned for the host.
+// Unity engine stand-in: the base of every engine object. Instantiate clones a blank prefab,
+// given by its transform (name and tag), at the given place and lists the clone in
+// Engine.spawned for the host.
 namespace UnityEngine {
 	public class Object {
 		public string name;
