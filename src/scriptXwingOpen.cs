@@ -152,8 +152,8 @@ public class scriptXwingOpen : MonoBehaviour {
 				// units per second until the cooldown below expires.
 				XwingTransform.Rotate(Vector3.forward*Time.deltaTime*250);
 				XwingTransform.Translate(Vector3.left*Time.deltaTime*10);
-				// nextRoll is a timestamp and the roll ends on the first frame after it. That end
-				// sets the next allowed end 1.4 seconds later.
+				// nextRoll is a timestamp and the roll ends on the first frame after it. It is set
+				// 1.4 seconds ahead on every frame without a roll, so each roll lasts 1.4 seconds.
 				if(scriptXwingOpen.RollL && !scriptXwingOpen.RollR && Time.time > nextRoll){
 					nextRoll= Time.time + 1.4f;
 					scriptXwingOpen.RollL=false;
@@ -182,6 +182,8 @@ public class scriptXwingOpen : MonoBehaviour {
 					leveleym = Quaternion.Euler( 0, yaw, 0 );
 				}	
 			}else{
+				nextRoll = Time.time + 1.4f;
+				nextRoll2 = Time.time + 1.4f;
 				// A t of Time.deltaTime gives a soft ease that is frame-rate dependent and never
 				// quite reaches level.
 				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, leveleym, Time.deltaTime*1);
@@ -297,17 +299,15 @@ public class scriptXwingOpen : MonoBehaviour {
 					nextFire2 = Time.time;
 				}
 				
-				// Keyboard fire only exists when socket 3 is assigned, and socket 4 is read inside
-				// this block. The next block reads socket 3 while checking socket 4, so both
-				// sockets must be set for either key path.
+				// Keyboard fire: each of sockets 3 and 4 fires only when it is assigned.
 				if (xwingLaserSocket3 && Input.GetKey("space") && Time.time > nextFire3 + fireRate3) {
-					Instantiate(xwinglasers, xwingLaserSocket4.position, xwingLaserSocket4.rotation);
+					Instantiate(xwinglasers, xwingLaserSocket3.position, xwingLaserSocket3.rotation);
 					AudioSource.PlayClipAtPoint(laserSound, xwingLaserSocket3.position);
 					nextFire3 = Time.time;
 				}
 				
 				if (xwingLaserSocket4 && Input.GetKey("space") && Time.time > nextFire4 + fireRate4) {
-					Instantiate(xwinglasers, xwingLaserSocket3.position, xwingLaserSocket3.rotation);
+					Instantiate(xwinglasers, xwingLaserSocket4.position, xwingLaserSocket4.rotation);
 					AudioSource.PlayClipAtPoint(laserSound, xwingLaserSocket4.position);
 					nextFire4 = Time.time;
 				}

@@ -83,17 +83,20 @@ public class JobTests {
 	[Fact]
 	public void BarrelRollsSpinSlideAndEnd(){
 		Play("run 0.1", "roll L", "run 0.02");
-		Assert.False(scriptXwingOpen.RollL);
 		Assert.Equal(-0.2f, Position.x, 2);
-		Play("roll L", "run 0.5");
+		Play("run 0.48");
 		Assert.True(scriptXwingOpen.RollL);
 		Assert.Equal(125, Angles.z, 0);
 		Play("run 1");
 		Assert.False(scriptXwingOpen.RollL);
+		Play("run 2");
 		float x = Position.x;
 		Play("roll R", "run 0.02");
-		Assert.False(scriptXwingOpen.RollR);
 		Assert.Equal(x + 0.2f, Position.x, 1);
+		Play("run 1.38");
+		Assert.True(scriptXwingOpen.RollR);
+		Play("run 0.04");
+		Assert.False(scriptXwingOpen.RollR);
 	}
 	
 	[Fact]
@@ -153,17 +156,18 @@ public class JobTests {
 		Play("space on", "run 1");
 		Assert.Equal(3, Engine.spawned.Count);
 		Assert.Equal(3, Spawned("xwinglasers"));
-		Assert.Equal(new[] { 3f, -3f, 3f }, Engine.spawned.Select(o => o.transform.position.x));
+		Assert.Equal(new[] { -3f, 3f, -3f }, Engine.spawned.Select(o => o.transform.position.x));
 		Assert.All(Engine.spawned, o => Assert.Equal(-1, o.transform.position.y));
 	}
 	
 	[Theory]
-	[InlineData("xwingLaserSocket3")]
-	[InlineData("xwingLaserSocket4")]
-	public void SpaceKeyNeedsBothSockets3And4(string socket){
+	[InlineData("xwingLaserSocket3", 3)]
+	[InlineData("xwingLaserSocket4", -3)]
+	public void SpaceKeyFiresOnlyFromTheSocketsSet(string socket, float x){
 		typeof(scriptXwingOpen).GetField(socket).SetValue(level.xwing, null);
 		Play("space on", "run 1");
-		Assert.Empty(Engine.spawned);
+		Assert.NotEmpty(Engine.spawned);
+		Assert.All(Engine.spawned, o => Assert.Equal(x, o.transform.position.x));
 	}
 	
 	[Fact]
