@@ -116,12 +116,11 @@ public class scriptXwingOpen : MonoBehaviour {
 	/// otherwise carry over from an earlier scene.
 	/// </summary>
 	public void Start () {
-		bool t=true;
 		SceneManager gameManager2 = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
 		scriptXwingOpen.playerAlive = true;
 		
-		if(scriptPauseOptions.AccelerControls==t){
+		if(scriptPauseOptions.AccelerControls){
 			ControlStick.SetActiveRecursively(false);
 			if(CStickText) CStickText.SetActiveRecursively(false);
 		}
@@ -135,7 +134,6 @@ public class scriptXwingOpen : MonoBehaviour {
 	/// freezes steering, firing, boundary turns and the burn and respawn timers.
 	/// </summary>
 	public void Update () {
-		bool rc=true;
 		float rint=0.0f;
 		float xint2=0.0f;
 		if(Time.timeScale<=0){
@@ -147,7 +145,7 @@ public class scriptXwingOpen : MonoBehaviour {
 			float pitch;
 			float roll;
 			
-			if( scriptXwingOpen.playerAlive==rc && scriptXwingOpen.RollL==rc){
+			if( scriptXwingOpen.playerAlive && scriptXwingOpen.RollL){
 				// A roll spins at 250 degrees per second about the nose and slides sideways at 10
 				// units per second until the cooldown below expires.
 				XwingTransform.Rotate(Vector3.forward*Time.deltaTime*250);
@@ -166,7 +164,7 @@ public class scriptXwingOpen : MonoBehaviour {
 					yaw = XwingTransform.eulerAngles.y;
 					leveleym = Quaternion.Euler( 0, yaw, 0 );
 				}	
-			}else if( scriptXwingOpen.playerAlive==rc && scriptXwingOpen.RollR==rc){
+			}else if( scriptXwingOpen.playerAlive && scriptXwingOpen.RollR){
 				XwingTransform.Rotate(Vector3.back*Time.deltaTime*250);
 				XwingTransform.Translate(Vector3.right*Time.deltaTime*10);
 				// Same as the left roll, with its own timestamp so the two directions time out
@@ -189,7 +187,7 @@ public class scriptXwingOpen : MonoBehaviour {
 				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, leveleym, Time.deltaTime*1);
 			}
 			
-			if (playerAlive==rc && scriptPauseOptions.AccelerControls==false){
+			if (playerAlive && scriptPauseOptions.AccelerControls==false){
 				// The positive side has a 0.1 dead zone but any negative value counts. Example: x
 				// = 0.5, deltaTime 0.02, TurnRate 3 gives 18 * 0.5 * 0.02 * 3 = 0.54 degrees this
 				// frame.
@@ -219,7 +217,7 @@ public class scriptXwingOpen : MonoBehaviour {
 			
 			// A double tap ends the boost early. Every burn exit must undo exactly what the burn
 			// entry set, including doubling the shared static AccSensitivity back.
-			if(Burn==rc && BurnTouchPad.tapCount==2){
+			if(Burn && BurnTouchPad.tapCount==2){
 				CancelInvoke("BurnCount");
 				Afterburners.SetActiveRecursively(false);
 				Reticle.SetActiveRecursively(true);
@@ -232,7 +230,7 @@ public class scriptXwingOpen : MonoBehaviour {
 			
 			// A single tap starts the boost. Speed triples from 18 to 54, turning drops from 3 to
 			// 1 and tilt sensitivity halves, for example 90 to 45.
-			if(playerAlive==rc && Burn==false && BurnTouchPad.tapCount==1){
+			if(playerAlive && Burn==false && BurnTouchPad.tapCount==1){
 				Burn=true;
 				TurnRate=1.0f;
 				scriptXwingOpen.AccSensitivity/=2;
@@ -242,13 +240,13 @@ public class scriptXwingOpen : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(AfterBurnSound, XwingTransform.position);
 			}
 			
-			if (playerAlive==rc){
+			if (playerAlive){
 				// Forward thrust uses playerSpeedHorizontal, so the boost speed takes effect here.
 				// playerSpeedVertical plays no part in it.
 				XwingTransform.Translate(Vector3.forward * playerSpeedHorizontal * Time.deltaTime);
 			}//end-if playerAlive
 			
-			if (playerAlive==rc && scriptPauseOptions.AccelerControls==rc){
+			if (playerAlive && scriptPauseOptions.AccelerControls){
 				Vector3 dir = Input.acceleration;
 				// This shifts the rest point so the device held tilted at x = -0.7 gives no pitch.
 				// Example: x = -0.2 gives (0.5) * 2 = 1.0, so rint = 1.0 * 0.02 * 90 = 1.8 degrees
@@ -260,7 +258,7 @@ public class scriptXwingOpen : MonoBehaviour {
 				
 			}//end if playerAlive
 			
-			if(playerAlive==rc){
+			if(playerAlive){
 				if(scriptPauseOptions.ReverseControls==false){
 					// Yaw and roll share xint2 with opposite signs, so every turn also banks into
 					// it. Only pitch flips when controls are reversed.
@@ -270,7 +268,7 @@ public class scriptXwingOpen : MonoBehaviour {
 				}
 			}
 		
-			if (playerAlive==rc && (Time.timeScale>0)){
+			if (playerAlive && (Time.timeScale>0)){
 				// nextFire holds the time of the last shot, so pairs are at least fireRate apart.
 				// Firing the first pair also drops out of the boost.
 				if (fireTouchPad.IsFingerDown() && Time.time > nextFire + fireRate) {
@@ -603,10 +601,9 @@ public class scriptXwingOpen : MonoBehaviour {
 	}
 
 	public void OnTriggerEnter(Collider other) {
-		bool t=true;
 		// Hits count only while alive, so nothing lands while the ship is dead or waiting to
 		// respawn.
-		if(playerAlive==t){
+		if(playerAlive){
 			SceneManager gameManager2 = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 		
 			if (other.gameObject.tag == "GreenLaser") {
