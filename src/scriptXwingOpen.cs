@@ -136,8 +136,7 @@ public class scriptXwingOpen : MonoBehaviour {
 	public void Update () {
 		float rint=0.0f;
 		float xint2=0.0f;
-		if(Time.timeScale<=0){
-		}else{
+		if(Time.timeScale>0){
 			// The level target keeps only the current yaw. When no roll is active, the ship eases
 			// back toward zero pitch and zero bank.
 			float yaw = XwingTransform.eulerAngles.y;
