@@ -116,7 +116,7 @@ public class scriptXwingOpen : MonoBehaviour {
 	/// otherwise carry over from an earlier scene.
 	/// </summary>
 	public void Start () {
-		SceneManager gameManager2 = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
+		SceneManager gameManager = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
 		scriptXwingOpen.playerAlive = true;
 		
@@ -134,13 +134,13 @@ public class scriptXwingOpen : MonoBehaviour {
 	/// freezes steering, firing, boundary turns and the burn and respawn timers.
 	/// </summary>
 	public void Update () {
-		float rint=0.0f;
-		float xint2=0.0f;
+		float pitchTurn=0.0f;
+		float yawTurn=0.0f;
 		if(Time.timeScale>0){
 			// The level target keeps only the current yaw. When no roll is active, the ship eases
 			// back toward zero pitch and zero bank.
 			float yaw = XwingTransform.eulerAngles.y;
-			Quaternion leveleym = Quaternion.Euler( 0, yaw, 0 );
+			Quaternion levelTarget = Quaternion.Euler( 0, yaw, 0 );
 			float pitch;
 			float roll;
 			
@@ -161,7 +161,7 @@ public class scriptXwingOpen : MonoBehaviour {
 					levelRot.z=0;
 					XwingTransform.rotation = levelRot;
 					yaw = XwingTransform.eulerAngles.y;
-					leveleym = Quaternion.Euler( 0, yaw, 0 );
+					levelTarget = Quaternion.Euler( 0, yaw, 0 );
 				}	
 			}else if( scriptXwingOpen.playerAlive && scriptXwingOpen.RollR){
 				XwingTransform.Rotate(Vector3.back*Time.deltaTime*250);
@@ -176,14 +176,14 @@ public class scriptXwingOpen : MonoBehaviour {
 					levelRot.z=0;
 					XwingTransform.rotation = levelRot;
 					yaw = XwingTransform.eulerAngles.y;
-					leveleym = Quaternion.Euler( 0, yaw, 0 );
+					levelTarget = Quaternion.Euler( 0, yaw, 0 );
 				}	
 			}else{
 				nextRoll = Time.time + 1.4f;
 				nextRoll2 = Time.time + 1.4f;
 				// A t of Time.deltaTime gives a soft ease that is frame-rate dependent and never
 				// quite reaches level.
-				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, leveleym, Time.deltaTime*1);
+				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, levelTarget, Time.deltaTime*1);
 			}
 			
 			if (playerAlive && scriptPauseOptions.AccelerControls==false){
@@ -192,25 +192,25 @@ public class scriptXwingOpen : MonoBehaviour {
 				// frame.
 				if(moveTouchPad.position.x > 0.1f)
 				{
-					xint2 = playerSpeedHorizontal * moveTouchPad.position.x * Time.deltaTime * TurnRate;
+					yawTurn = playerSpeedHorizontal * moveTouchPad.position.x * Time.deltaTime * TurnRate;
 				}
 				
 				if(moveTouchPad.position.x < 0.0f)
 				{
-					xint2 = playerSpeedHorizontal * moveTouchPad.position.x * Time.deltaTime * TurnRate;
+					yawTurn = playerSpeedHorizontal * moveTouchPad.position.x * Time.deltaTime * TurnRate;
 				}
 		
 		
-				// The vertical stick feeds pitch (rint) and uses the same asymmetric dead zone as
-				// the horizontal one.
+				// The vertical stick feeds pitch (pitchTurn) and uses the same asymmetric dead zone
+				// as the horizontal one.
 				if(moveTouchPad.position.y > 0.1f)
 				{
-					rint = playerSpeedHorizontal * moveTouchPad.position.y * Time.deltaTime * TurnRate;
+					pitchTurn = playerSpeedHorizontal * moveTouchPad.position.y * Time.deltaTime * TurnRate;
 				}
 				
 				if(moveTouchPad.position.y < 0.0f)
 				{	
-					rint = playerSpeedHorizontal * moveTouchPad.position.y * Time.deltaTime * TurnRate;
+					pitchTurn = playerSpeedHorizontal * moveTouchPad.position.y * Time.deltaTime * TurnRate;
 				}
 			}//end-if playerAlive 
 			
@@ -248,22 +248,22 @@ public class scriptXwingOpen : MonoBehaviour {
 			if (playerAlive && scriptPauseOptions.AccelerControls){
 				Vector3 dir = Input.acceleration;
 				// This shifts the rest point so the device held tilted at x = -0.7 gives no pitch.
-				// Example: x = -0.2 gives (0.5) * 2 = 1.0, so rint = 1.0 * 0.02 * 90 = 1.8 degrees
-				// at 50 fps.
+				// Example: x = -0.2 gives (0.5) * 2 = 1.0, so pitchTurn = 1.0 * 0.02 * 90 = 1.8
+				// degrees at 50 fps.
 				dir.x = (dir.x+0.7f)*2;
-				rint = dir.x * Time.deltaTime * scriptXwingOpen.AccSensitivity;
+				pitchTurn = dir.x * Time.deltaTime * scriptXwingOpen.AccSensitivity;
 				
-				xint2 = (-dir.y) * Time.deltaTime * scriptXwingOpen.AccSensitivity;
+				yawTurn = (-dir.y) * Time.deltaTime * scriptXwingOpen.AccSensitivity;
 				
 			}//end if playerAlive
 			
 			if(playerAlive){
 				if(scriptPauseOptions.ReverseControls==false){
-					// Yaw and roll share xint2 with opposite signs, so every turn also banks into
+					// Yaw and roll share yawTurn with opposite signs, so every turn also banks into
 					// it. Only pitch flips when controls are reversed.
-					XwingTransform.Rotate(rint,xint2,-xint2);
+					XwingTransform.Rotate(pitchTurn,yawTurn,-yawTurn);
 				}else{
-					XwingTransform.Rotate(-rint,xint2,-xint2);
+					XwingTransform.Rotate(-pitchTurn,yawTurn,-yawTurn);
 				}
 			}
 		
@@ -321,10 +321,10 @@ public class scriptXwingOpen : MonoBehaviour {
 					yaw = XwingTransform.eulerAngles.y;
 					pitch = XwingTransform.eulerAngles.x;
 					roll = XwingTransform.eulerAngles.z;
-					Quaternion leveln = Quaternion.Euler( -pitch, -yaw, -roll);
+					Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
 					// Quaternion.Slerp clamps t to 1, so deltaTime * 5000 makes this a snap to the
 					// mirrored rotation rather than a gradual turn.
-					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, leveln, Time.deltaTime*5000);
+					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 				}
 			}
 			
@@ -337,8 +337,8 @@ public class scriptXwingOpen : MonoBehaviour {
 					yaw = XwingTransform.eulerAngles.y;
 					pitch = XwingTransform.eulerAngles.x;
 					roll = XwingTransform.eulerAngles.z;
-					Quaternion thATurn = Quaternion.Euler( -pitch, -yaw, -roll);
-					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, thATurn, Time.deltaTime*5000);
+					Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
+					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 				}
 			}
 			
@@ -351,8 +351,8 @@ public class scriptXwingOpen : MonoBehaviour {
 					yaw = XwingTransform.eulerAngles.y;
 					pitch = XwingTransform.eulerAngles.x;
 					roll = XwingTransform.eulerAngles.z;
-					Quaternion thaTurn = Quaternion.Euler( -pitch, -yaw, -roll);
-					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, thaTurn, Time.deltaTime*5000);
+					Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
+					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 				}
 			}
 			
@@ -365,8 +365,8 @@ public class scriptXwingOpen : MonoBehaviour {
 					yaw = XwingTransform.eulerAngles.y;
 					pitch = XwingTransform.eulerAngles.x;
 					roll = XwingTransform.eulerAngles.z;
-					Quaternion thatTurn = Quaternion.Euler( -pitch, -yaw, -roll);
-					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, thatTurn, Time.deltaTime*5000);
+					Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
+					XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 				}
 			}
 		
@@ -374,16 +374,16 @@ public class scriptXwingOpen : MonoBehaviour {
 				yaw = XwingTransform.eulerAngles.y;
 				pitch = XwingTransform.eulerAngles.x;
 				roll = XwingTransform.eulerAngles.z;
-				Quaternion thaturn = Quaternion.Euler( -pitch, -yaw, -roll);
-				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, thaturn, Time.deltaTime*5000);
+				Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
+				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 			}
 			
 			if(XwingTransform.position.x < LeftBoundary){
 				yaw = XwingTransform.eulerAngles.y;
 				pitch = XwingTransform.eulerAngles.x;
 				roll = XwingTransform.eulerAngles.z;
-				Quaternion thatrun = Quaternion.Euler( -pitch, -yaw, -roll);
-				XwingTransform.rotation = Quaternion.Slerp(transform.rotation, thatrun, Time.deltaTime*5000);
+				Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
+				XwingTransform.rotation = Quaternion.Slerp(transform.rotation, turnBack, Time.deltaTime*5000);
 			}
 			
 			if(XwingTransform.position.z > ForwardBoundary){
@@ -392,8 +392,8 @@ public class scriptXwingOpen : MonoBehaviour {
 				roll = XwingTransform.eulerAngles.z;
 				// The front and back walls turn the ship by subtracting 180 from yaw instead of
 				// negating it, which reverses its heading along z.
-				Quaternion thathTurn = Quaternion.Euler( -pitch, yaw-180, -roll);
-				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, thathTurn, Time.deltaTime*5000);
+				Quaternion turnBack = Quaternion.Euler( -pitch, yaw-180, -roll);
+				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 			}
 			
 			if(XwingTransform.position.z < BackwardBoundary){
@@ -401,24 +401,24 @@ public class scriptXwingOpen : MonoBehaviour {
 				pitch = XwingTransform.eulerAngles.x;
 				roll = XwingTransform.eulerAngles.z;
 				// Unlike the other walls, pitch and roll keep their signs here.
-				Quaternion thatcTurn = Quaternion.Euler( pitch, yaw-180, roll);
-				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, thatcTurn, Time.deltaTime*5000);
+				Quaternion turnBack = Quaternion.Euler( pitch, yaw-180, roll);
+				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 			}
 			
 			if(XwingTransform.position.y > TopBoundary){
 				yaw = XwingTransform.eulerAngles.y;
 				pitch = XwingTransform.eulerAngles.x;
 				roll = XwingTransform.eulerAngles.z;
-				Quaternion thatortunn = Quaternion.Euler( -pitch, -yaw, -roll);
-				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, thatortunn, Time.deltaTime*5000);
+				Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
+				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 			}
 			
 			if(XwingTransform.position.y < BottomBoundary){
 				yaw = XwingTransform.eulerAngles.y;
 				pitch = XwingTransform.eulerAngles.x;
 				roll = XwingTransform.eulerAngles.z;
-				Quaternion gankunn = Quaternion.Euler( -pitch, -yaw, -roll);
-				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, gankunn, Time.deltaTime*5000);
+				Quaternion turnBack = Quaternion.Euler( -pitch, -yaw, -roll);
+				XwingTransform.rotation = Quaternion.Slerp(XwingTransform.rotation, turnBack, Time.deltaTime*5000);
 			}
 		
 			if(Burn){
@@ -493,51 +493,51 @@ public class scriptXwingOpen : MonoBehaviour {
 				spawnTime= 600;
 				audio.mute = false;
 				
-				SceneManager gameManager2 = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
+				SceneManager gameManager = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 				// DamageLevel is called every time the ship respawns.
-				gameManager2.DamageLevel();
+				gameManager.DamageLevel();
 			
 			
 				if(TieFighter1){
 					// On Level3 the first two enemy slots carry scriptTiefighterYwing instead of
 					// scriptTiefighter. The other slots always use scriptTiefighter.
 					if(Application.loadedLevelName == "Level3"){
-						scriptTiefighterYwing enemyScript3 = (scriptTiefighterYwing)TieFighter1.GetComponent(typeof(scriptTiefighterYwing));
-						enemyScript3.playerAlive = true;
+						scriptTiefighterYwing enemyScript = (scriptTiefighterYwing)TieFighter1.GetComponent(typeof(scriptTiefighterYwing));
+						enemyScript.playerAlive = true;
 					}else{
-						scriptTiefighter enemyScript2 = (scriptTiefighter)TieFighter1.GetComponent(typeof(scriptTiefighter));
-						enemyScript2.playerAlive = true;
+						scriptTiefighter enemyScript = (scriptTiefighter)TieFighter1.GetComponent(typeof(scriptTiefighter));
+						enemyScript.playerAlive = true;
 					}
 				}
 			
 				if(TieFighter2){
 					if(Application.loadedLevelName == "Level3"){
-						scriptTiefighterYwing enemyScript4 = (scriptTiefighterYwing)TieFighter2.GetComponent(typeof(scriptTiefighterYwing));
-						enemyScript4.playerAlive = true;
+						scriptTiefighterYwing enemyScript = (scriptTiefighterYwing)TieFighter2.GetComponent(typeof(scriptTiefighterYwing));
+						enemyScript.playerAlive = true;
 					}else{
-						scriptTiefighter enemyScript3 = (scriptTiefighter)TieFighter2.GetComponent(typeof(scriptTiefighter));
-						enemyScript3.playerAlive = true;
+						scriptTiefighter enemyScript = (scriptTiefighter)TieFighter2.GetComponent(typeof(scriptTiefighter));
+						enemyScript.playerAlive = true;
 					}
 				}
 			
 				if(TieFighter3){
-					scriptTiefighter enemyScript4 = (scriptTiefighter)TieFighter3.GetComponent(typeof(scriptTiefighter));
-					enemyScript4.playerAlive = true;
+					scriptTiefighter enemyScript = (scriptTiefighter)TieFighter3.GetComponent(typeof(scriptTiefighter));
+					enemyScript.playerAlive = true;
 				}
 			
 				if(TieFighter4){
-					scriptTiefighter enemyScript5 = (scriptTiefighter)TieFighter4.GetComponent(typeof(scriptTiefighter));
-					enemyScript5.playerAlive = true;
+					scriptTiefighter enemyScript = (scriptTiefighter)TieFighter4.GetComponent(typeof(scriptTiefighter));
+					enemyScript.playerAlive = true;
 				}
 			
 				if(TieFighter5){
-					scriptTiefighter enemyScript6 = (scriptTiefighter)TieFighter5.GetComponent(typeof(scriptTiefighter));
-					enemyScript6.playerAlive = true;
+					scriptTiefighter enemyScript = (scriptTiefighter)TieFighter5.GetComponent(typeof(scriptTiefighter));
+					enemyScript.playerAlive = true;
 				}
 			
 				if(TieFighter6){
-					scriptTiefighter enemyScript7 = (scriptTiefighter)TieFighter6.GetComponent(typeof(scriptTiefighter));
-					enemyScript7.playerAlive = true;
+					scriptTiefighter enemyScript = (scriptTiefighter)TieFighter6.GetComponent(typeof(scriptTiefighter));
+					enemyScript.playerAlive = true;
 				}
 				
 				
@@ -603,17 +603,17 @@ public class scriptXwingOpen : MonoBehaviour {
 		// Hits count only while alive, so nothing lands while the ship is dead or waiting to
 		// respawn.
 		if(playerAlive){
-			SceneManager gameManager2 = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
+			SceneManager gameManager = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 		
 			if (other.gameObject.tag == "GreenLaser") {
-				gameManager2.LaserHitShield();
+				gameManager.LaserHitShield();
 				if(damagefx){
 					Instantiate(damagefx, XwingTransform.position, XwingTransform.rotation);
 					AudioSource.PlayClipAtPoint(this.damagefxSound, XwingTransform.position);
 				}
 			}
 			if (other.gameObject.tag == "TurboGreenLaser") {
-				gameManager2.TLaserHitShield();
+				gameManager.TLaserHitShield();
 				if(damagefx){
 					Instantiate(damagefx, XwingTransform.position, XwingTransform.rotation);
 					AudioSource.PlayClipAtPoint(this.damagefxSound, XwingTransform.position);
@@ -621,7 +621,7 @@ public class scriptXwingOpen : MonoBehaviour {
 			}
 
 			if (other.gameObject.tag == "Enemy") {
-				gameManager2.CollisionShield();
+				gameManager.CollisionShield();
 				if(damagefx){
 					Instantiate(damagefx, XwingTransform.position, XwingTransform.rotation);
 					AudioSource.PlayClipAtPoint(this.damagefxSound, XwingTransform.position);
@@ -666,7 +666,7 @@ public class scriptXwingOpen : MonoBehaviour {
 			if (other.gameObject.tag == "Boundary5") {
 				// Touching this zone wins only once PowerGens has reached -6 or lower.
 				if (SceneManager.PowerGens <= -6) {
-					gameManager2.Level7Win();	
+					gameManager.Level7Win();	
 				}
 			}
 		}	
@@ -678,8 +678,8 @@ public class scriptXwingOpen : MonoBehaviour {
 	/// </summary>
 	public void RendKiller(){
 		rendOnOff=rendOnOff==false;
-		foreach(Renderer rende in rendz){
-			rende.enabled = rendOnOff;
+		foreach(Renderer rend in rendz){
+			rend.enabled = rendOnOff;
 		}
 	}
 }
