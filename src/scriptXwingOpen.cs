@@ -677,7 +677,7 @@ public class scriptXwingOpen : MonoBehaviour {
 	/// first. The renderers are the ones cached in Start.
 	/// </summary>
 	public void RendKiller(){
-		rendOnOff=rendOnOff==false;
+		rendOnOff=!rendOnOff;
 		foreach(Renderer rend in rendz){
 			rend.enabled = rendOnOff;
 		}
